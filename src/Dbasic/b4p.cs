@@ -144,11 +144,11 @@ namespace Dbasic {
 				tdRunning = Thread.CurrentThread;
 				b4pdir = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
 				cPPC = "true";
-				// CodeBase is a URI, so the directory comes back prefixed with "file:\"; the six
-				// characters are stripped so Path.Combine gives a plain path. On a desktop run
-				// cPPC becomes "false", and the help handler reads that flag.
-				if (b4pdir.StartsWith("file:\\")) {
-					b4pdir = b4pdir.Remove(0, 6);
+				// CodeBase is a URI, so the directory comes back prefixed with "file:\" (or "file:/"
+				// under Mono); "file:" and any backslash after it are stripped so Path.Combine gives
+				// a plain path. On a desktop run cPPC becomes "false", and the help handler reads that flag.
+				if (b4pdir.StartsWith("file:")) {
+					b4pdir = b4pdir.Remove(0, 5).TrimStart('\\');
 					if (System.Environment.OSVersion.Platform != System.PlatformID.WinCE) { cPPC = "false"; }
 				}
 				// Stored per thread under named slots so library code on this thread can read the
@@ -560,11 +560,13 @@ namespace Dbasic {
 		  }
 		}
 		/// <summary>
-		/// Places a raise equal to the current bet size and plays the hand at once.
+		/// Places a raise equal to the current bet size and plays the hand at once. Ante is
+		/// disabled as its own click does, so the settled hand cannot be played again.
 		/// </summary>
 		private string __main_raisebutton_click() {
 		  try {
 		
+		      __main_antebutton.Enabled = bool.Parse("false".ToLower(cul));
 		      __main_raisebutton.MyBitmap= Other.GetBitmapFromString(__main_imagelist2[0]);
 		      // A raise is recognised later only by this caption equalling the bet-size value. The
 		      // size control is disabled during the hand, so the two stay equal.
