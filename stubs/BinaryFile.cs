@@ -18,7 +18,6 @@ namespace BinaryFile {
 		/// </summary>
 		public Bitmap RetrieveImage() {
 			byte[] b = reader.ReadBytes(4);
-			if (b.Length < 4) { throw new EndOfStreamException("No image left in the file."); }
 			int count = littleEndian ? b[0] | b[1] << 8 | b[2] << 16 | b[3] << 24 : b[3] | b[2] << 8 | b[1] << 16 | b[0] << 24;
 			return new Bitmap(new MemoryStream(reader.ReadBytes(count)));
 		}

@@ -144,11 +144,11 @@ namespace Dbasic {
 				tdRunning = Thread.CurrentThread;
 				b4pdir = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
 				cPPC = "true";
-				// CodeBase is a URI, so the directory comes back prefixed with "file:\" (or "file:/"
-				// under Mono); "file:" and any backslash after it are stripped so Path.Combine gives
-				// a plain path. On a desktop run cPPC becomes "false", and the help handler reads that flag.
+				// CodeBase is a URI, so the directory comes back prefixed with "file:\", or "file:/"
+				// under Mono; "file:" and a backslash after it are stripped so Path.Combine gives a
+				// plain path. On a desktop run cPPC becomes "false", and the help handler reads that flag.
 				if (b4pdir.StartsWith("file:")) {
-					b4pdir = b4pdir.Remove(0, 5).TrimStart('\\');
+					b4pdir = b4pdir.Remove(0, b4pdir.StartsWith("file:\\") ? 6 : 5);
 					if (System.Environment.OSVersion.Platform != System.PlatformID.WinCE) { cPPC = "false"; }
 				}
 				// Stored per thread under named slots so library code on this thread can read the

@@ -138,6 +138,15 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void AHandlersError_ShowsTheErrorBoxAndTheHandStaysUnstarted() {
+		Game.Settings("[Status]\r\nChips=lots\r\n");
+		Game.Run(game => {
+			Game.Click(game, "__main_newbutton");
+			Assert.False(Game.Get(game, "__main_antebutton").Enabled);
+		}, "Basic4ppc");
+	}
+
+	[Fact]
 	public void Help_ShowsTheRulesOverTheTableAndHidesThem() {
 		Game.Settings(null);
 		Game.Run(game => {
