@@ -16,10 +16,11 @@ namespace WebBrowser {
 			parent.Controls.Add(this);
 		}
 		/// <summary>
-		/// url is a plain path or a file: URL.
+		/// url is a plain path or a file: URL. The URL's path is read as it stands, as the slashes
+		/// that "file://" and a path add up to name the same folder as one here.
 		/// </summary>
 		public void Navigate(string url) {
-			string path = url.StartsWith("file:") ? new Uri(url).LocalPath : url;
+			string path = url.StartsWith("file:") ? Uri.UnescapeDataString(url.Substring(5)) : url;
 			string text = Regex.Replace(File.ReadAllText(path), "<[^>]*>", "");
 			Lines = WebUtility.HtmlDecode(text).Trim().Split('\n');
 		}

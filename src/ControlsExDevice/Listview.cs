@@ -43,12 +43,11 @@ public Listview(System.Windows.Forms.Control name,int left,int top,int width,int
     // throw, and that factor and every one read after it keep the value 1.
     try
     {
+        listv=new System.Windows.Forms.ListView();
         scaleX=(double)(System.Threading.Thread.GetData(System.Threading.Thread.GetNamedDataSlot("scaleX")));
         scaleY=(double)(System.Threading.Thread.GetData(System.Threading.Thread.GetNamedDataSlot("scaleY")));
         fixX=(double)(System.Threading.Thread.GetData(System.Threading.Thread.GetNamedDataSlot("fixX")));
         fixY=(double)(System.Threading.Thread.GetData(System.Threading.Thread.GetNamedDataSlot("fixY")));
-        
-        listv=new System.Windows.Forms.ListView();
     }
     catch
     {
@@ -263,7 +262,7 @@ private void ColumnClickEvent(Object sender, System.Windows.Forms.ColumnClickEve
         public void SortItems(bool ascending,bool ascii)
         {
         // Redrawing is suspended and the wait cursor shown for the whole sort. Both are restored
-        // on every normal exit.
+        // on every exit, also when a numeric text does not parse.
         listv.BeginUpdate();
         System.Windows.Forms.Cursor c=System.Windows.Forms.Cursor.Current;
         System.Windows.Forms.Cursor.Current=System.Windows.Forms.Cursors.WaitCursor;
@@ -282,6 +281,8 @@ private void ColumnClickEvent(Object sender, System.Windows.Forms.ColumnClickEve
         listv.EndUpdate();
         return;
         }
+        try
+        {
         do
         {
         if (ascii==true)
@@ -320,9 +321,12 @@ private void ColumnClickEvent(Object sender, System.Windows.Forms.ColumnClickEve
         }
         }
         while (low<count);
-
+        }
+        finally
+        {
         System.Windows.Forms.Cursor.Current=c;
         listv.EndUpdate();
+        }
         }
         
         /// <summary>
@@ -350,6 +354,8 @@ private void ColumnClickEvent(Object sender, System.Windows.Forms.ColumnClickEve
         listv.EndUpdate();
         return;
         }
+        try
+        {
         do
         {
         if (ascii==true)
@@ -382,9 +388,12 @@ private void ColumnClickEvent(Object sender, System.Windows.Forms.ColumnClickEve
         }
         }
         while (low<count);
-
+        }
+        finally
+        {
         System.Windows.Forms.Cursor.Current=c;
         listv.EndUpdate();
+        }
         }
         
         public void AddItem(string item)
@@ -691,11 +700,12 @@ private void ColumnClickEvent(Object sender, System.Windows.Forms.ColumnClickEve
         }
         
         /// <summary>
-        /// Detaches the ColumnClick and SelectedIndexChanged handlers. The ListView is not disposed
-        /// or removed from its parent.
+        /// Detaches the ItemActivate, ColumnClick and SelectedIndexChanged handlers. The ListView is
+        /// not disposed or removed from its parent.
         /// </summary>
         public void Dispose()
     {
+    listv.ItemActivate-=new EventHandler(ItemActivateEvent);
     listv.ColumnClick-=new ColumnClickEventHandler(ColumnClickEvent);
     listv.SelectedIndexChanged-=new EventHandler(SelectedIndexChangedEvent);
     }

@@ -73,6 +73,7 @@ public NativeFormImage()
     returnbrush=new System.Drawing.SolidBrush(form.BackColor);
     returngraph=System.Drawing.Graphics.FromImage(returnbitmap);
     returngraph.FillRectangle(returnbrush,0,0,returnbitmap.Width,returnbitmap.Height);
+    returnbrush.Dispose();
     // The bitmap and graphics fields are replaced together, so later drawing targets the new
     // bitmap.
     form.GetType().GetField("bitmap").SetValue(form,returnbitmap);
@@ -91,6 +92,7 @@ public NativeFormImage()
     foreBMP=new System.Drawing.Bitmap(form.ClientSize.Width,form.ClientSize.Height);
     returngraph=System.Drawing.Graphics.FromImage(foreBMP);
     returngraph.FillRectangle(returnbrush,0,0,foreBMP.Width,foreBMP.Height);
+    returnbrush.Dispose();
     // Both fore-layer fields are updated together, like the back layer.
     form.GetType().GetField("foreBitmap").SetValue(form,foreBMP);
     form.GetType().GetField("foreGraphics").SetValue(form,returngraph);

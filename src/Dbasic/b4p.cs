@@ -683,7 +683,7 @@ namespace Dbasic {
 		         if (LCompareEqual(cPPC.ToLower(cul), "false")) {
 		            __v2 =  __v2 + "/";
 		         }
-		         __main_browser.Navigate(__v1 + b4pdir + "/Red Dog.html");
+		         __main_browser.Navigate(__v2 + b4pdir + "/Red Dog.html");
 		         __main_browser.BringToFront();
 		         __main_browser.Visible = bool.Parse("true".ToLower(cul));
 		         __main_helpbutton.BringToFront();

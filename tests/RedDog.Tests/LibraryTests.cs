@@ -44,6 +44,12 @@ public class LibraryTests {
 		Assert.Equal("9 10 100", Column(list, -1));
 		list.SortItems(false, false);
 		Assert.Equal("100 10 9", Column(list, -1));
+		// A text that is no number stops either sort, and the cursor is given back.
+		Cursor cursor = Cursor.Current;
+		list = List(new[] { "1", "2" }, new[] { "x", "y" });
+		Assert.Throws<FormatException>(() => list.SortItems(true, false));
+		Assert.Throws<FormatException>(() => list.SortSubItems(0, true, false));
+		Assert.Same(cursor, Cursor.Current);
 	}
 
 	[Fact]
@@ -78,6 +84,12 @@ public class LibraryTests {
 		list.SetColumnWidth(0, 80);
 		Assert.Equal(120, list.ControlRef.Columns[0].Width);
 		Assert.Equal(80, list.GetColumnWidth(0));
+		// An empty slot leaves that factor and those read after it at 1, and the list is still made.
+		Form form = Host(2, 1.5, 3);
+		Thread.SetData(Thread.GetNamedDataSlot("fixX"), null);
+		list = new Listview(form, 0, 0, 200, 100);
+		Assert.Same(form, list.ControlRef.Parent);
+		Assert.Equal(new[] { 32, 32 }, list.GetSmallImageSize());
 	}
 
 	[Fact]
