@@ -37,7 +37,7 @@ private double fixY=1;
 /// -1 until the first header click. Afterwards it keeps the last clicked column index.
 /// </summary>
 private int columnclicked=-1;
-public Listview(System.Windows.Forms.Control name,int left,int top,int width,int height)
+public Listview(System.Windows.Forms.Control parent,int left,int top,int width,int height)
 {
     // The slots must be filled on the constructing thread. An empty slot makes the unboxing cast
     // throw, and that factor and every one read after it keep the value 1.
@@ -66,7 +66,7 @@ public Listview(System.Windows.Forms.Control name,int left,int top,int width,int
     listv.Width=width;
     listv.Height=height;
     listv.View=System.Windows.Forms.View.SmallIcon;
-    name.Controls.Add(listv);
+    parent.Controls.Add(listv);
     // The image lists start at their default 16x16 size, scaled here. For example, scaleX=scaleY=2
     // gives 32x32. This is the only place scaleX/scaleY are used.
     listv.LargeImageList.ImageSize=new Size((int)(listv.LargeImageList.ImageSize.Width*scaleX),(int)(listv.LargeImageList.ImageSize.Height*scaleY));

@@ -26,7 +26,7 @@ namespace ControlsExDevice
     public event System.EventHandler GotFocus;
     public event System.EventHandler LostFocus;
         
-    public MonthCalendar(System.Windows.Forms.Control name,int left,int top)
+    public MonthCalendar(System.Windows.Forms.Control parent,int left,int top)
     {
     box=new System.Windows.Forms.MonthCalendar();
     DateChangedEventObject=new object[]{this,"DateChanged"};
@@ -37,7 +37,7 @@ namespace ControlsExDevice
     box.LostFocus+=new EventHandler(LostFocusEvent);
     box.Top=top;
     box.Left=left;
-    name.Controls.Add(box);
+    parent.Controls.Add(box);
     }
     
     private void DateChangedEvent(Object sender, EventArgs e)

@@ -27,7 +27,7 @@ public event System.EventHandler Click;
 private double fixX=1;
 private double fixY=1;
 private double scaleX=1;
-public NativeImage(System.Windows.Forms.Control name,int left,int top,int width,int height)
+public NativeImage(System.Windows.Forms.Control parent,int left,int top,int width,int height)
 {
     try
     {
@@ -46,7 +46,7 @@ public NativeImage(System.Windows.Forms.Control name,int left,int top,int width,
     img.Width=width;
     img.Height=height;
     img.BackColor=System.Drawing.Color.Beige;
-    name.Controls.Add(img);
+    parent.Controls.Add(img);
     imagemode="cNormalImage";
     img.SizeMode=System.Windows.Forms.PictureBoxSizeMode.Normal;
     ClickEventObject=new object[]{this,"Click"};
