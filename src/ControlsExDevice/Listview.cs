@@ -243,9 +243,9 @@ private void ColumnClickEvent(Object sender, System.Windows.Forms.ColumnClickEve
     listv.Focus();
     }
     
-    public System.Drawing.Icon Icon(System.IO.Stream path)
+    public System.Drawing.Icon Icon(System.IO.Stream stream)
 {
-    return(new System.Drawing.Icon(path));
+    return(new System.Drawing.Icon(stream));
 }
         
         public System.Drawing.Bitmap Image(string path)
@@ -466,8 +466,7 @@ private void ColumnClickEvent(Object sender, System.Windows.Forms.ColumnClickEve
         
         public bool GetItemCheck(int index)
         {
-        System.Windows.Forms.ListViewItem item=(System.Windows.Forms.ListViewItem)listv.Items[index];
-        return(item.Checked);
+        return(listv.Items[index].Checked);
         }
         
         public System.Drawing.Color GetItemBackColor(int index)
