@@ -273,16 +273,14 @@ private void ColumnClickEvent(Object sender, System.Windows.Forms.ColumnClickEve
         int cmp;
         bool state;
         int count=listv.Items.Count;
-        // With zero or one item nothing can be out of order. The cursor and update state are
-        // restored before the early return.
-        if (count<2)
-        {
-        System.Windows.Forms.Cursor.Current=c;
-        listv.EndUpdate();
-        return;
-        }
         try
         {
+        // With zero or one item nothing can be out of order. The cursor and update state are
+        // restored by the finally below, also on this early return.
+        if (count<2)
+        {
+        return;
+        }
         do
         {
         if (ascii==true)
@@ -348,14 +346,12 @@ private void ColumnClickEvent(Object sender, System.Windows.Forms.ColumnClickEve
         int cmp;
         bool state;
         int count=listv.Items.Count;
-        if (count<2)
-        {
-        System.Windows.Forms.Cursor.Current=c;
-        listv.EndUpdate();
-        return;
-        }
         try
         {
+        if (count<2)
+        {
+        return;
+        }
         do
         {
         if (ascii==true)
