@@ -39,11 +39,11 @@ private double fixY=1;
 private int columnclicked=-1;
 public Listview(System.Windows.Forms.Control parent,int left,int top,int width,int height)
 {
+    listv=new System.Windows.Forms.ListView();
     // The slots must be filled on the constructing thread. An empty slot makes the unboxing cast
     // throw, and that factor and every one read after it keep the value 1.
     try
     {
-        listv=new System.Windows.Forms.ListView();
         scaleX=(double)(System.Threading.Thread.GetData(System.Threading.Thread.GetNamedDataSlot("scaleX")));
         scaleY=(double)(System.Threading.Thread.GetData(System.Threading.Thread.GetNamedDataSlot("scaleY")));
         fixX=(double)(System.Threading.Thread.GetData(System.Threading.Thread.GetNamedDataSlot("fixX")));
